@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BringCameraHere : MonoBehaviour {
+	
+	
+	
+	virtual public void  Start (){
+	}
+}
