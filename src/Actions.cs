@@ -279,6 +279,7 @@ public class Actions : MonoBehaviour {
 	//fire escape 1 exit button.
 	
 	public virtual void  ExitFE1 (){
+		if(state && state.hasFlag("clothwrap"))clothwrap = state.getFlag("clothwrap");
 		if(!clothwrap){
 			objects.SendMessage("Examine", "fe1clotheslinec");
 			if(!triedtoCross){
@@ -328,6 +329,12 @@ public class Actions : MonoBehaviour {
 			GameObject.Find("fe3_3").renderer.material.SetTexture("_MainTex", (Texture)Resources.Load("fire_escape3_3winopen"));
 		}
 		GameObject.Find("Rainsound").audio.volume = 0.2f;
+	}
+	
+	public virtual void  ExitRoom2 (){
+		GameObject.Find("CamPivot").transform.position = GameObject.Find("PosFE2").transform.position;
+		GameObject.Find("Rainsound").audio.volume = 1.0f;
+		objects.SendMessage("CloseItem");
 	}
 	
 	public virtual void  GoUpToRoof (){
