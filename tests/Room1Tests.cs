@@ -29,6 +29,9 @@ public class Room1Tests {
 		Choose("Wait!");
 		Assert.False(O.ItemText);
 		Assert.Equal("ExitRoom", A.currentAction);
+		O.CloseItem();
+		Assert.False(C.Frozen);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
