@@ -160,6 +160,7 @@ public class Objects : MonoBehaviour {
 	Transform ChatMiddlePos = ChatMiddle.transform;
 	
 	itemId = FindId(strNode);
+	if(itemId < 0) return;
 	ItemText = true;
 	strItem = WorldItems[itemId]["description"].ToString();
 	strImg  = WorldItems[itemId]["img"].ToString();
@@ -273,7 +274,7 @@ public class Objects : MonoBehaviour {
 			if(hasReq) {
 			    ifSpecified = actionSplit[1].ToString().Split(',');
 			    for(i=0;i<ifSpecified.Length;i+=2) {
-				if(state.hasFlag(ifSpecified[i+1])) {
+				if(state && state.hasFlag(ifSpecified[i+1])) {
 				    if(ifSpecified[i] == "ifTrue") {
 					if(state.getFlag(ifSpecified[i+1])==True) required = true;
 					else required = false;
@@ -295,10 +296,10 @@ public class Objects : MonoBehaviour {
 			    
 			    if(hasReq) {
 				for(i=0;i<ifSpecified.Length;i+=2) {
-				    if(ifSpecified[i]== "setTrue") {
+				    if(state && ifSpecified[i]== "setTrue") {
 					state.setFlag(ifSpecified[i+1].ToString(), true);
 				    }
-				    if(ifSpecified[i]== "setFalse") {
+				    if(state && ifSpecified[i]== "setFalse") {
 					state.setFlag(ifSpecified[i+1].ToString(), false);
 				    }
 				    if(ifSpecified[i]== "exec") {

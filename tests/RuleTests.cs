@@ -23,7 +23,7 @@ public class RuleTests {
 	[Fact]
 	public void AnswersFollowFlagsSetThemExecAndGoOn() {
 		Level("spot");
-		O.TwineTxt = new TextAsset { text = ":: one\ndescription|Node one.\n[[Yes<ifTrue,f|two]]\n[[No<ifFalse,f]]\n[[Set<setTrue,g,setFalse,h,exec,EnableBack]]\n:: two\ndescription|Node two.\n[[Back|one]]\n" };
+		O.TwineTxt = new TextAsset { text = ":: one\ndescription|Node one.\n[[Yes<ifTrue,f|two]]\n[[No<ifFalse,f]]\n[[Set<setTrue,g,setFalse,h,exec,EnableBack]]\n:: two\ndescription|Node two.\n[[Back|one]]\n[[Gone|nowhere]]\n" };
 		Frame();
 		O.SetItemClicked(Find("spot"));
 		O.Examine("one");
@@ -43,5 +43,23 @@ public class RuleTests {
 		O.Examine("one");
 		Choose("Yes");
 		Assert.True(Shows("box: Node two."));
+		Choose("Gone");
+		Assert.False(O.ItemText);
+		Assert.DoesNotContain(Engine.log, s => s.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void AnswersWithOpsWorkInASceneWithoutState() {
+		Level("spot");
+		Find("State").active = false;
+		O.TwineTxt = new TextAsset { text = ":: one\ndescription|Node one.\n[[Yes<ifTrue,f]]\n[[No<ifFalse,f]]\n[[Set<setTrue,g,setFalse,h,exec,EnableBack]]\n" };
+		Frame();
+		O.SetItemClicked(Find("spot"));
+		O.Examine("one");
+		Frame();
+		Assert.True(!Shows("button: Yes") && Shows("button: No"));
+		Choose("Set");
+		Assert.True(C.cornerBack);
+		Assert.DoesNotContain(Engine.log, s => s.StartsWith("Error"));
 	}
 }
