@@ -153,11 +153,11 @@ public class SceneryTests {
 
 	[Fact]
 	public void PropsMoveAlongTheirPaths() {
-		Level("au", "car", "car2", "copcar", "passer", "mover", "girl", "target", "wp1", "wp2");
+		Level("spinner", "car", "car2", "copcar", "passer", "mover", "girl", "target", "wp1", "wp2");
 		Find("wp1").transform.position = new Vector3(0, 0, 10);
 		Find("wp2").transform.position = new Vector3(10, 0, 10);
 		Transform[] path = { Find("wp1").transform, Find("wp2").transform };
-		Find("au").AddComponent<au>();
+		Find("spinner").AddComponent<AutoRotate>();
 		CarMovement car = Find("car").AddComponent<CarMovement>();
 		car.Obj = Find("car");
 		car.MovePath = path;
@@ -173,12 +173,12 @@ public class SceneryTests {
 		Frame();
 		Get<MovePastWindow>("passer").GoCar();
 		Engine.Run(2.6f, 0.1f);
-		Assert.InRange(Find("au").transform.eulerAngles.y, 360 * 2, 360 * 3);
+		Assert.InRange(Find("spinner").transform.eulerAngles.y, 360 * 2, 360 * 3);
 		Click("girl");
 		Engine.Run(0.2f);
 		Near(new Vector3(-1.008399f, -0.4833145f, -12.95615f), Pos("target"));
 		Engine.Run(60, 0.1f);
-		Assert.InRange(Find("au").transform.eulerAngles.y, 360 * 60, 360 * 64);
+		Assert.InRange(Find("spinner").transform.eulerAngles.y, 360 * 60, 360 * 64);
 		foreach (string name in new[] { "car", "car2", "copcar", "passer" }) Near(Pos("wp2"), Pos(name));
 		Near(new Vector3(270, 460, 0), Find("car").transform.eulerAngles);
 		Near(new Vector3(357.9279f, 192.6565f, 98.13985f), Find("copcar").transform.eulerAngles);

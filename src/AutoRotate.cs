@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class au : MonoBehaviour
+public class AutoRotate : MonoBehaviour
 {
 	public float Cycle = 1;
 
