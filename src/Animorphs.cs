@@ -51,26 +51,26 @@ public class Animorphs : MonoBehaviour {
 	virtual public void  AnimateFadeToBlack (){
 	}
 	virtual public IEnumerator  Credits (){
-		GameObject lectext;
+		GameObject creditText;
 		yield return new WaitForSeconds (26);
-		lectext=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
-			lectext.guiText.text="Design & Story";
+		creditText=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
+			creditText.guiText.text="Design & Story";
 			GameObject.Find("creditname").guiText.text="Mara Ellison & Tobin Reyes";
 		yield return new WaitForSeconds (4);
-		lectext=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
-			lectext.guiText.text="Art";
+		creditText=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
+			creditText.guiText.text="Art";
 			GameObject.Find("creditname").guiText.text="Ivo Lindqvist";
 		yield return new WaitForSeconds (4);
-		lectext=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
-			lectext.guiText.text="Coding";
+		creditText=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
+			creditText.guiText.text="Coding";
 			GameObject.Find("creditname").guiText.text="Tobin Reyes";
 		yield return new WaitForSeconds (4);
-		lectext=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
-			lectext.guiText.text="Writing";
+		creditText=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
+			creditText.guiText.text="Writing";
 			GameObject.Find("creditname").guiText.text="Mara Ellison";
 		yield return new WaitForSeconds (4);
-		lectext=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
-			lectext.guiText.text="Music";
+		creditText=(GameObject)Instantiate(creditprefab,new Vector3(0.5f,0.5f,0.5f),transform.rotation);
+			creditText.guiText.text="Music";
 			GameObject.Find("creditname").guiText.text="Pale Circuit";
 		yield return new WaitForSeconds (3);
 			iTween.FadeTo(fadeblack, iTween.Hash("alpha", 1.0f, "time", 5));

@@ -24,10 +24,10 @@ public class CameraTilt : MonoBehaviour {
 	virtual public void  Update (){
 		mouse_pos = Input.mousePosition; 
 		mouseposY = 1* (Screen.height - mouse_pos.y);
-		float mhalf = (1*Screen.height);
-		if (mouseposY >= 0 && mouseposY <= mhalf)
+		float windowHeight = (1*Screen.height);
+		if (mouseposY >= 0 && mouseposY <= windowHeight)
 		{
-			percentAcross = mouseposY* 100 / mhalf;
+			percentAcross = mouseposY* 100 / windowHeight;
 			float vval = percentAcross/VerticalDiv;
 			
 			// this line makes sure that the camera is not stuck against the middle when it is pointing forward

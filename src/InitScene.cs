@@ -29,13 +29,13 @@ public class InitScene : MonoBehaviour
     Time.timeScale = 1;
     break;
   }
-  int m = 7001;
+  int queue = 7001;
   for (int i = 0; (i < renderQueueOrder.Length); i++)
   {
    if (renderQueueOrder[i] != null)
    {
-    renderQueueOrder[i].renderer.material.renderQueue = m;
-    m++;
+    renderQueueOrder[i].renderer.material.renderQueue = queue;
+    queue++;
    }
   }
  }

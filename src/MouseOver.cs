@@ -11,11 +11,11 @@ public class MouseOver : MonoBehaviour
  public Texture2D cursorTextureLook;
  public Texture2D cursorTextureLookOver;
  public Control control;
- public Vector2 spotHot;
+ public Vector2 hotSpot;
  public MouseOver()
  {
   MouseOverText = System.String.Empty;
-  spotHot = new Vector2(0, 0);
+  hotSpot = new Vector2(0, 0);
  }
  public virtual void Start()
  {
@@ -33,7 +33,7 @@ public class MouseOver : MonoBehaviour
   control.mouseOverText = MouseOverText;
   if (!SystemInfo.operatingSystem.Contains("Linux"))
   {
-   Cursor.SetCursor(cursorTextureLookOver, spotHot, CursorMode.ForceSoftware);
+   Cursor.SetCursor(cursorTextureLookOver, hotSpot, CursorMode.ForceSoftware);
   }
  }
  public virtual void OnMouseExit()
@@ -41,7 +41,7 @@ public class MouseOver : MonoBehaviour
   control.mouseOverText = " ";
   if (!SystemInfo.operatingSystem.Contains("Linux"))
   {
-   Cursor.SetCursor(cursorTextureLook, spotHot, CursorMode.ForceSoftware);
+   Cursor.SetCursor(cursorTextureLook, hotSpot, CursorMode.ForceSoftware);
   }
  }
  public virtual void Main()
