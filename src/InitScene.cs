@@ -10,8 +10,7 @@ public class InitScene : MonoBehaviour
  public GameObject[] renderQueueOrder;
  public virtual void Start()
  {
-  object o = scene;
-  switch (o)
+  switch (scene)
   {
    case "room1":
     GameObject.Find("peep1").renderer.material.renderQueue = 6900;

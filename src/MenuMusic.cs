@@ -13,11 +13,10 @@ public class MenuMusic : MonoBehaviour
   iTween.CameraFadeAdd();
   iTween.CameraFadeFrom(1f, 5f);
   music1 = GameObject.Find("Music");
-  GameObject o = music1;
-  Hashtable t = (Hashtable) new Hash();
-  t.Add("volume", 1f);
-  t.Add("time", 4f);
-  iTween.AudioTo(o, t);
+  Hashtable fadeArgs = new Hash();
+  fadeArgs.Add("volume", 1f);
+  fadeArgs.Add("time", 4f);
+  iTween.AudioTo(music1, fadeArgs);
  }
  public virtual void Main()
  {

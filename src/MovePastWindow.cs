@@ -10,16 +10,14 @@ public class MovePastWindow : MonoBehaviour
  public Transform[] MovePath;
  public virtual void GoCar()
  {
-  GameObject o = this.gameObject;
-  Hashtable t = (Hashtable) new Hash();
-  t.Add("path", MovePath);
-  t.Add("time", 60);
-  iTween.MoveTo(o, t);
-  GameObject o1 = this.gameObject;
-  Hashtable t1 = (Hashtable) new Hash();
-  t1.Add("x", 110);
-  t1.Add("time", 30);
-  iTween.RotateTo(o1, t1);
+  Hashtable moveArgs = new Hash();
+  moveArgs.Add("path", MovePath);
+  moveArgs.Add("time", 60);
+  iTween.MoveTo(this.gameObject, moveArgs);
+  Hashtable rotateArgs = new Hash();
+  rotateArgs.Add("x", 110);
+  rotateArgs.Add("time", 30);
+  iTween.RotateTo(this.gameObject, rotateArgs);
  }
  public virtual void Update()
  {

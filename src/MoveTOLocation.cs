@@ -16,11 +16,10 @@ public class MoveTOLocation : MonoBehaviour
  }
  public virtual void Go()
  {
-  GameObject o = this.gameObject;
-  Hashtable t = (Hashtable) new Hash();
-  t.Add("position", location);
-  t.Add("time", 25);
-  iTween.MoveTo(o, t);
+  Hashtable moveArgs = new Hash();
+  moveArgs.Add("position", location);
+  moveArgs.Add("time", 25);
+  iTween.MoveTo(this.gameObject, moveArgs);
  }
  public virtual void Main()
  {

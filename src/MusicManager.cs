@@ -19,21 +19,18 @@ public class MusicManager : MonoBehaviour
  public virtual void CrossFade(GameObject a1, GameObject a2, GameObject a3, float duration)
  {
   float storedVolume = a1.audio.volume;
-  GameObject o = a1;
-  Hashtable t = (Hashtable) new Hash();
-  t.Add("volume", 1f);
-  t.Add("time", 2f);
-  iTween.AudioTo(o, t);
-  GameObject o1 = a2;
-  Hashtable t1 = (Hashtable) new Hash();
-  t1.Add("volume", 0f);
-  t1.Add("time", 2f);
-  iTween.AudioTo(o1, t1);
-  GameObject o2 = a3;
-  Hashtable t2 = (Hashtable) new Hash();
-  t2.Add("volume", 0f);
-  t2.Add("time", 2f);
-  iTween.AudioTo(o2, t2);
+  Hashtable a1Args = new Hash();
+  a1Args.Add("volume", 1f);
+  a1Args.Add("time", 2f);
+  iTween.AudioTo(a1, a1Args);
+  Hashtable a2Args = new Hash();
+  a2Args.Add("volume", 0f);
+  a2Args.Add("time", 2f);
+  iTween.AudioTo(a2, a2Args);
+  Hashtable a3Args = new Hash();
+  a3Args.Add("volume", 0f);
+  a3Args.Add("time", 2f);
+  iTween.AudioTo(a3, a3Args);
  }
  public virtual void Update()
  {
