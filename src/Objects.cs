@@ -90,37 +90,36 @@ public class Objects : MonoBehaviour {
 
 	    for( int col = 0; col < secondParse.Length; col++ ) {
 		strItem = secondParse[col];
-		strItem = strItem.ToString();
 		if( strItem.StartsWith("node:")) { 
-		    WorldItems[i]["node"] = strItem.Replace("node:","").ToString().Trim();
+		    WorldItems[i]["node"] = strItem.Replace("node:","").Trim();
 		}
 		if( strItem.StartsWith("description|")) { 
-		    WorldItems[i]["description"] = strItem.Replace("description|","").ToString().Trim();
+		    WorldItems[i]["description"] = strItem.Replace("description|","").Trim();
 		}
 
 
 		if( strItem.StartsWith("mouseover|")) { 
-		    WorldItems[i]["mouseover"] = strItem.Replace("mouseover|","").ToString().Trim();
+		    WorldItems[i]["mouseover"] = strItem.Replace("mouseover|","").Trim();
 		}
 
 		if( strItem.StartsWith("action1t|")) { 
-		    WorldItems[i]["action1t"] = strItem.Replace("action1t|","").ToString().Trim();
+		    WorldItems[i]["action1t"] = strItem.Replace("action1t|","").Trim();
 		}
 		if( strItem.StartsWith("action1|")) { 
-		    WorldItems[i]["action1"] = strItem.Replace("action1|","").ToString().Trim();
+		    WorldItems[i]["action1"] = strItem.Replace("action1|","").Trim();
 		}
 		if( strItem.StartsWith("action2t|")) { 
-		    WorldItems[i]["action2t"] = strItem.Replace("action2t|","").ToString().Trim();
+		    WorldItems[i]["action2t"] = strItem.Replace("action2t|","").Trim();
 		}
 		if( strItem.StartsWith("action2|")) { 
-		    WorldItems[i]["action2"] = strItem.Replace("action2|","").ToString().Trim();
+		    WorldItems[i]["action2"] = strItem.Replace("action2|","").Trim();
 		}
 		if( strItem.StartsWith("img|")) { 
-		    WorldItems[i]["img"] = strItem.Replace("img|","").ToString().Trim();
+		    WorldItems[i]["img"] = strItem.Replace("img|","").Trim();
 		}			
 
 		if( strItem.StartsWith("[[")) {
-		    WorldItems[i]["links"] = WorldItems[i]["links"] + strItem.Replace("[[","").ToString().Trim();
+		    WorldItems[i]["links"] = WorldItems[i]["links"] + strItem.Replace("[[","").Trim();
 		}
 
 	    }
@@ -201,7 +200,6 @@ public class Objects : MonoBehaviour {
 
 
     public virtual void OnGUI() {
-	bool True = true;
 
 	Vector3 mousePos = Input.mousePosition;
 	float mX = mousePos.x; 
@@ -256,27 +254,27 @@ public class Objects : MonoBehaviour {
 
 		for (int row = 0; row < FirstSplit.Length-1; row++) {
 		    hasReq = false;    
-		    SecondSplit = FirstSplit[row].ToString().Split('|');
+		    SecondSplit = FirstSplit[row].Split('|');
 
 		    if (SecondSplit.Length > 1) {
-			buttonName = SecondSplit[1].ToString().Trim();
+			buttonName = SecondSplit[1].Trim();
 		    } else {
 			buttonName = "";
 		    }
 					
 		    
-		    actionSplit = SecondSplit[0].ToString().Split('<');
+		    actionSplit = SecondSplit[0].Split('<');
 		    if (actionSplit.Length > 1) {
 			hasReq = true;
 		    }
 		    
 		    if (actionSplit.Length > 0) {
 			if(hasReq) {
-			    ifSpecified = actionSplit[1].ToString().Split(',');
+			    ifSpecified = actionSplit[1].Split(',');
 			    for(i=0;i<ifSpecified.Length;i+=2) {
 				if(state && state.hasFlag(ifSpecified[i+1])) {
 				    if(ifSpecified[i] == "ifTrue") {
-					if(state.getFlag(ifSpecified[i+1])==True) required = true;
+					if(state.getFlag(ifSpecified[i+1])) required = true;
 					else required = false;
 				    }
 				    if(ifSpecified[i] == "ifFalse") {
@@ -290,17 +288,17 @@ public class Objects : MonoBehaviour {
 				
 			    }
 			}
-			if(required && GUILayout.Button(actionSplit[0].ToString(), ComicGUIResponses )){
+			if(required && GUILayout.Button(actionSplit[0], ComicGUIResponses )){
 
 			    ItemText = false;
 			    
 			    if(hasReq) {
 				for(i=0;i<ifSpecified.Length;i+=2) {
 				    if(state && ifSpecified[i]== "setTrue") {
-					state.setFlag(ifSpecified[i+1].ToString(), true);
+					state.setFlag(ifSpecified[i+1], true);
 				    }
 				    if(state && ifSpecified[i]== "setFalse") {
-					state.setFlag(ifSpecified[i+1].ToString(), false);
+					state.setFlag(ifSpecified[i+1], false);
 				    }
 				    if(ifSpecified[i]== "exec") {
 					actions.SendMessage(ifSpecified[i+1]);

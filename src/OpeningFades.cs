@@ -20,7 +20,7 @@ public class OpeningFades : MonoBehaviour {
         Vector3 lid2Pos = eyelid2.transform.localPosition;
         lid2Pos.y = 1.3f;
         eyelid2.transform.localPosition = lid2Pos;
-        yield return new WaitForSeconds((float)4);
+        yield return new WaitForSeconds(4);
         StartCoroutine_Auto(Play());
     }
 
@@ -32,7 +32,7 @@ public class OpeningFades : MonoBehaviour {
             this.CamGoto("pos_opening1");
             go = (GameObject)UnityEngine.Object.Instantiate(this.openingtextPrefab, new Vector3(0.5f, 0.5f, 0.5f), base.transform.rotation);
             go.guiText.text = "I wake up.\nI see frosted glass, pale blue with smooth ripples.\nFigures move on the other side.";
-            yield return new WaitForSeconds((float)4);
+            yield return new WaitForSeconds(4);
             GameObject.Find("CamPivot").GetComponent("SlightMouseLook").SendMessage("SetRestY", 175f);
             Hash lid1Args = new Hash();
             lid1Args.Add("y", -1.8f);
@@ -136,10 +136,10 @@ public class OpeningFades : MonoBehaviour {
             this.frame++;
             this.CamGoto("pos_opening2");
             GameObject.Find("CamPivot").GetComponent("SlightMouseLook").SendMessage("SetRestY", 185f);
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             go = (GameObject)UnityEngine.Object.Instantiate(this.openingtextPrefab, new Vector3(0.5f, 0.5f, 0.5f), base.transform.rotation);
             go.guiText.text = "Glass... eyes... I know what they are,\nbut I am painfully aware that I do not know my own name.";
-            yield return new WaitForSeconds((float)4);
+            yield return new WaitForSeconds(4);
             Hash lid1Args = new Hash();
             lid1Args.Add("y", -2f);
             lid1Args.Add("time", 1f);
@@ -203,12 +203,12 @@ public class OpeningFades : MonoBehaviour {
             this.CamGoto("pos_opening3");
             go = (GameObject)UnityEngine.Object.Instantiate(this.openingtextPrefab, new Vector3(0.5f, 0.5f, 0.5f), base.transform.rotation);
             go.guiText.text = "Where am I?";
-            yield return new WaitForSeconds((float)4);
+            yield return new WaitForSeconds(4);
             GameObject.Find("CamPivot").GetComponent("SlightMouseLook").SendMessage("SetRestY", 180f);
             Vector3 blearyPos = GameObject.Find("Bleary").transform.position;
             blearyPos.z = 100;
             GameObject.Find("Bleary").transform.position = blearyPos;
-            yield return new WaitForSeconds((float)3);
+            yield return new WaitForSeconds(3);
             Hash lid1Args = new Hash();
             lid1Args.Add("y", -2f);
             lid1Args.Add("time", 1f);
@@ -229,7 +229,7 @@ public class OpeningFades : MonoBehaviour {
         }
         case 9: {
             this.frame++;
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             Vector3 lid1Pos = this.eyelid1.transform.position;
             lid1Pos.z = 100;
             this.eyelid1.transform.position = lid1Pos;

@@ -46,7 +46,6 @@ public class SlightMouseLook : MonoBehaviour
 		
 				rotationModify = allowedRange*(percentAcross)-allowedRange/2;
 		
-		float minMod = mouse_pos.x-Screen.height;
 		
 		float finalY = (camera_rest_y - 180) + rotationModify;
 		
