@@ -63,22 +63,18 @@ public class Actions : MonoBehaviour {
 		Freeze();
 		
 		//move cam back
-		float temp = 50;
 		var camModel = GameObject.Find("peops").transform.position;
-		camModel.z = temp;
+		camModel.z = 50;
 		GameObject.Find("peops").transform.position = camModel;
 		
-		temp = 50;
 		var model = GameObject.Find("peep1").transform.position;
-		model.z = temp;
+		model.z = 50;
 		GameObject.Find("peep1").transform.position = model;
-		temp = 50;
 		model = GameObject.Find("peep2").transform.position;
-		model.z = temp;
+		model.z = 50;
 		GameObject.Find("peep2").transform.position = model;	
-		temp = 1.7f;
 		model = GameObject.Find("ChatStrip").transform.localPosition;
-		model.z = temp;	
+		model.z = 1.7f;	
 		GameObject.Find("ChatStrip").transform.localPosition = model;
 		
 		//show scroll if open
@@ -86,35 +82,34 @@ public class Actions : MonoBehaviour {
 			GameObject talkManager = null;
 			talkManager = (GameObject)Instantiate(SmallPanel, origin.transform.position, origin.transform.rotation);
 			talkManager.transform.parent = Camera.mainCamera.transform;
-			temp = 180;
 			var rot = talkManager.transform.localRotation;
-			rot.y = temp;
+			rot.y = 180;
 			talkManager.transform.localRotation = rot;
-			talkManager.renderer.materials[1].SetTexture("_MainTex2", (Texture)Resources.Load(conversations[seq].ToString()));
+			talkManager.renderer.materials[1].SetTexture("_MainTex2", (Texture)Resources.Load(conversations[seq]));
 		}
 		
 		
 		//move talk panel to exit and destroy if not last sequence.
 		//move chat camera back
-		GameObject[] seqTemp = null;
-		seqTemp = GameObject.FindGameObjectsWithTag("ChatPanel");
-		for (var i=0; i<seqTemp.Length;i++) {
-			((ChatPanelProperties)seqTemp[i].GetComponent(typeof(ChatPanelProperties))).state =((ChatPanelProperties)seqTemp[i].GetComponent(typeof(ChatPanelProperties))).state + 1;
-			if(((ChatPanelProperties)seqTemp[i].GetComponent(typeof(ChatPanelProperties))).state == 1){
-				iTween.MoveTo(seqTemp[i],iTween.Hash("position",
+		GameObject[] chatPanels = null;
+		chatPanels = GameObject.FindGameObjectsWithTag("ChatPanel");
+		for (var i=0; i<chatPanels.Length;i++) {
+			((ChatPanelProperties)chatPanels[i].GetComponent(typeof(ChatPanelProperties))).state =((ChatPanelProperties)chatPanels[i].GetComponent(typeof(ChatPanelProperties))).state + 1;
+			if(((ChatPanelProperties)chatPanels[i].GetComponent(typeof(ChatPanelProperties))).state == 1){
+				iTween.MoveTo(chatPanels[i],iTween.Hash("position",
 			                               middle.transform.position,
 			                               "time", 0.5f, 
 			                               "islocal",false,
 			                               "ignoretimescale", true));
 			}
-			if(((ChatPanelProperties)seqTemp[i].GetComponent(typeof(ChatPanelProperties))).state == 2){
-				iTween.MoveTo(seqTemp[i],iTween.Hash("position", away.transform.position,
+			if(((ChatPanelProperties)chatPanels[i].GetComponent(typeof(ChatPanelProperties))).state == 2){
+				iTween.MoveTo(chatPanels[i],iTween.Hash("position", away.transform.position,
 			                               "time", 0.5f, 
 			                               "islocal",false,
 			                               "ignoretimescale", true));
 			}
-			if(((ChatPanelProperties)seqTemp[i].GetComponent(typeof(ChatPanelProperties))).state == 3){
-				Destroy(seqTemp[i]);
+			if(((ChatPanelProperties)chatPanels[i].GetComponent(typeof(ChatPanelProperties))).state == 3){
+				Destroy(chatPanels[i]);
 			}
 		}
 		
@@ -124,9 +119,8 @@ public class Actions : MonoBehaviour {
 			currentAction = "";
 			seq = 0;
 			//chat view
-			temp = 50;
 			model = GameObject.Find("ChatStrip").transform.localPosition;
-			model.z = temp;	
+			model.z = 50;	
 			GameObject.Find("ChatStrip").transform.localPosition = model;
 			UnFreeze();
 		}
@@ -142,14 +136,11 @@ public class Actions : MonoBehaviour {
 	//room 1 window buttons ------------------------------------------------------------------------
 	
 	public virtual void  OpenWindow (){
-		Texture2D temp = null;
-		temp = (Texture2D)Resources.Load("win1open");
-		GameObject.Find("WindowCloseUp").renderer.material.SetTexture("_MainTex", temp);
+		GameObject.Find("WindowCloseUp").renderer.material.SetTexture("_MainTex", (Texture2D)Resources.Load("win1open"));
 		objects.SendMessage("CloseItem");//make sure current items are closed!
 		GameObject.Find("WindowScene").audio.Play();
-		var windowTemp = -6.572228f;
 		var model = GameObject.Find("WindowHandle").transform.localPosition;
-		model.y = windowTemp;
+		model.y = -6.572228f;
 		GameObject.Find("WindowHandle").transform.localPosition = model;
 		GameObject.Find("WindowHandle").transform.collider.enabled = false;
 		GameObject.Find("ExitWindow").transform.collider.enabled = true;
@@ -164,9 +155,8 @@ public class Actions : MonoBehaviour {
 		state.setFlag("messageSeen",true);
 		objects.SendMessage("CloseItem");
 		
-		var temp = 20;
 		var model = GameObject.Find("RadioDisplay").transform.position;
-		model.z = temp;
+		model.z = 20;
 		GameObject.Find("RadioDisplay").transform.position = model;
 		iTween.MoveTo(GameObject.Find("radiomessage"), iTween.Hash("z", 0.2270617f, "islocal",true,"time", 5));
 		control.cornerBack = false;
@@ -209,9 +199,7 @@ public class Actions : MonoBehaviour {
 	
 	public virtual void  SwitchOnRadio (){
 		//change room texture
-		Texture2D temp = null;
-		temp = (Texture2D)Resources.Load("room1radioon");
-		GameObject.Find("Room1_1").renderer.material.SetTexture("_MainTex", temp);
+		GameObject.Find("Room1_1").renderer.material.SetTexture("_MainTex", (Texture2D)Resources.Load("room1radioon"));
 		//punch new hole for radio
 		GameObject.Find("radiopower").active = false;
 		GameObject.Find("radiohotspot").active = false;
@@ -241,17 +229,15 @@ public class Actions : MonoBehaviour {
 	public virtual void  LeaveRoomDrone2 (){
 		objects.SendMessage("SetItemClicked", GameObject.Find("droidaccostcorner"));
 		var model = GameObject.Find("droidaccost").transform.localPosition;
-		var temp = 1.8f;
-		model.z = temp;
+		model.z = 1.8f;
 		GameObject.Find("droidaccost").transform.localPosition = model;
 		objects.SendMessage("Examine", "droidaccost");
 	}
 	
 	
 	public virtual void  DroneAccostAway (){
-		var temp = -15;
 		var model = GameObject.Find("droidaccost").transform.localPosition;
-		model.z = temp;
+		model.z = -15;
 		GameObject.Find("droidaccost").transform.localPosition = model;
 		objects.SendMessage("CloseItem");
 		var balldrone = GameObject.Find("balldrone");
@@ -364,13 +350,11 @@ public class Actions : MonoBehaviour {
 			talkedWith59 = true;//next time just show conversation
 			control.cornerBack = false;
 			control.LoadNewConversation("Android");
-			var temp = 20;
 			var model = GameObject.Find("room2domehead").transform.localPosition;
-			model.z = temp;
+			model.z = 20;
 			GameObject.Find("room2domehead").transform.localPosition = model;
-			temp = 20;
 			model = GameObject.Find("CouchDome").transform.localPosition;
-			model.z = temp;
+			model.z = 20;
 			GameObject.Find("CouchDome").transform.localPosition = model;	
 			objects.SendMessage("CloseItem");
 			control.ResetChat();
@@ -379,13 +363,11 @@ public class Actions : MonoBehaviour {
 		if(!talkedWith59 && !talkedToDrone){
 			control.cornerBack = false;
 			control.LoadNewConversation("Android");
-			var temp = 20;
 			var model = GameObject.Find("room2domehead").transform.localPosition;
-			model.z = temp;
+			model.z = 20;
 			GameObject.Find("room2domehead").transform.localPosition = model;
-			temp = 20;
 			model = GameObject.Find("CouchDome").transform.localPosition;
-			model.z = temp;
+			model.z = 20;
 			GameObject.Find("CouchDome").transform.localPosition = model;	
 			objects.SendMessage("CloseItem");
 			control.ResetChat();
@@ -407,22 +389,19 @@ public class Actions : MonoBehaviour {
 	}
 	
 	public virtual void  EnablePipe (){
-		var temp = 30.03183f;
 		var model = GameObject.Find("roofpipe").transform.position;
-		model.z = temp;
+		model.z = 30.03183f;
 		GameObject.Find("roofpipe").transform.position = model;
 	}
 	
 	public virtual void  SmashDrone (){
 		objects.SendMessage("SetItemClicked", GameObject.Find("smashcorner"));
 		var model = GameObject.Find("droidsmash").transform.localPosition;
-		float temp = 1.29f;
-		model.z = temp;
+		model.z = 1.29f;
 		GameObject.Find("droidsmash").transform.localPosition = model;
 		objects.SendMessage("Examine", "droidsmash");
-		temp = 15;
 		model = GameObject.Find("roofdrone").transform.localPosition;
-		model.z = temp;
+		model.z = 15;
 		GameObject.Find("roofdrone").transform.localPosition = model;	
 		GameObject.Find("rooffg").renderer.material.SetTexture("_MainTex", (Texture)Resources.Load("rooftop_3smash"));
 	}
@@ -430,51 +409,42 @@ public class Actions : MonoBehaviour {
 	public virtual void  SmashDroneB (){
 		objects.SendMessage("SetItemClicked", GameObject.Find("smashcornerb"));
 		var model = GameObject.Find("droidsmashb").transform.localPosition;
-		var temp = 1.23f;
-		model.z = temp;
+		model.z = 1.23f;
 		GameObject.Find("droidsmashb").transform.localPosition = model;
 		objects.SendMessage("Examine", "droidsmashb");
 	}
 	
 	public virtual void  SmashDroneC (){
-		float temp = -15;
 		var model = GameObject.Find("droidsmash").transform.localPosition;
-		model.z = temp;
+		model.z = -15;
 		GameObject.Find("droidsmash").transform.localPosition = model;
 		
-		temp = -15;
 		model = GameObject.Find("droidsmashb").transform.localPosition;
-		model.z = temp;
+		model.z = -15;
 		GameObject.Find("droidsmashb").transform.localPosition = model;
 		
-		temp = -15;
 		model = GameObject.Find("roofpipe").transform.localPosition;
-		model.z = temp;
+		model.z = -15;
 		GameObject.Find("roofpipe").transform.localPosition = model;
 		
-		temp = -0.2789266f;
 		model = GameObject.Find("roofcity").transform.localPosition;
-		model.y = temp;
+		model.y = -0.2789266f;
 		GameObject.Find("roofcity").transform.localPosition = model;
 		
-		temp = -0.2789266f;
 		model = GameObject.Find("roofdoor").transform.localPosition;
-		model.y = temp;
+		model.y = -0.2789266f;
 		GameObject.Find("roofdoor").transform.localPosition = model;
 		
-		temp = -0.2789266f;
 		model = GameObject.Find("roofdronebits").transform.localPosition;
-		model.y = temp;
+		model.y = -0.2789266f;
 		GameObject.Find("roofdronebits").transform.localPosition = model;
 		
-		temp = -0.2789266f;
 		model = GameObject.Find("roofladder").transform.localPosition;
-		model.y = temp;
+		model.y = -0.2789266f;
 		GameObject.Find("roofladder").transform.localPosition = model;
 		
-		temp = -0.2789266f;
 		model = GameObject.Find("roofpipes").transform.localPosition;
-		model.y = temp;
+		model.y = -0.2789266f;
 		GameObject.Find("roofpipes").transform.localPosition = model;
 		
 		if(GameObject.Find("MusicTracks"))GameObject.Find("MusicTracks").GetComponent("MusicManager").SendMessage("PlayTrack2");
@@ -485,8 +455,7 @@ public class Actions : MonoBehaviour {
 		objects.SendMessage("SetItemClicked", GameObject.Find("float1corner"));
 		objects.SendMessage("CloseItem");//make sure current items are closed!
 		var model = GameObject.Find("float1").transform.localPosition;
-		var temp = 1.29f;
-		model.z = temp;
+		model.z = 1.29f;
 		GameObject.Find("float1").transform.localPosition = model;
 		objects.SendMessage("Examine", "float1");
 	}
@@ -495,8 +464,7 @@ public class Actions : MonoBehaviour {
 		objects.SendMessage("SetItemClicked", GameObject.Find("float2corner"));
 		objects.SendMessage("CloseItem");//make sure current items are closed!
 		var model = GameObject.Find("float2").transform.localPosition;
-		var temp = 1.23f;
-		model.z = temp;
+		model.z = 1.23f;
 		GameObject.Find("float2").transform.localPosition = model;
 		objects.SendMessage("Examine", "float2");
 	}
@@ -545,13 +513,11 @@ public class Actions : MonoBehaviour {
 	
 	
 	public virtual void  GrabHat (){
-		var temp = 100;
 		var model = GameObject.Find("alleyhat").transform.position;
-		model.z = temp;
+		model.z = 100;
 		GameObject.Find("alleyhat").transform.position = model;
-		var hatTemp = 100;
 		var hatModel = GameObject.Find("hat").transform.position;
-		hatModel.z = hatTemp;
+		hatModel.z = 100;
 		GameObject.Find("hat").transform.position = hatModel;
 	}
 	
@@ -559,10 +525,9 @@ public class Actions : MonoBehaviour {
 	//helper functions--------------------------------------------------------------
 	
 	public virtual void  setCameraZ ( float z  ){
-		var Z = z;
-		var Temp = Camera.main.transform.localPosition;
-		Temp.z = Z;
-		Camera.main.transform.localPosition = Temp;
+		var pos = Camera.main.transform.localPosition;
+		pos.z = z;
+		Camera.main.transform.localPosition = pos;
 	}
 	
 	
@@ -586,18 +551,16 @@ public class Actions : MonoBehaviour {
 	//freeze / unfreeze--------------------------------------------------------------
 	public virtual void  Freeze (){
 		control.Frozen = true;//Change the state, other scripts can now find this state out
-		var front = 2.85f;
 		var pos = GameObject.Find("Freeze").transform.localPosition;
-		pos.z = front;
+		pos.z = 2.85f;
 		GameObject.Find("Freeze").transform.localPosition = pos;
 		Time.timeScale = 0;
 	}
 	
 	public virtual void  UnFreeze (){
 		control.Frozen = false;//Change the state
-		var front2 = 50;
 		var pos2 = GameObject.Find("Freeze").transform.localPosition;
-		pos2.z = front2;
+		pos2.z = 50;
 		GameObject.Find("Freeze").transform.localPosition = pos2;
 		Time.timeScale = 1;
 	}
