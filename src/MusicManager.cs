@@ -21,15 +21,15 @@ public class MusicManager : MonoBehaviour
   float storedVolume = a1.audio.volume;
   Hashtable a1Args = new Hash();
   a1Args.Add("volume", 1f);
-  a1Args.Add("time", 2f);
+  a1Args.Add("time", duration);
   iTween.AudioTo(a1, a1Args);
   Hashtable a2Args = new Hash();
   a2Args.Add("volume", 0f);
-  a2Args.Add("time", 2f);
+  a2Args.Add("time", duration);
   iTween.AudioTo(a2, a2Args);
   Hashtable a3Args = new Hash();
   a3Args.Add("volume", 0f);
-  a3Args.Add("time", 2f);
+  a3Args.Add("time", duration);
   iTween.AudioTo(a3, a3Args);
  }
  public virtual void Update()
