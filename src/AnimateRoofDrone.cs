@@ -16,7 +16,7 @@ public class AnimateRoofDrone : MonoBehaviour {
 			GameObject.Find("MusicTracks").GetComponent("MusicManager").SendMessage("PlayTrack3");
 		}
 		yield return new WaitForSeconds (3);
-		iTween.MoveTo(gameObject, iTween.Hash("path", MovePath, "time", 10, "oncomplete", "TalkWithDrone", "oncompletarget", gameObject));
+		iTween.MoveTo(gameObject, iTween.Hash("path", MovePath, "time", 10, "oncomplete", "TalkWithDrone", "oncompletetarget", gameObject));
 		yield return new WaitForSeconds (2);
 		iTween.RotateTo(gameObject, iTween.Hash("rotation", new Vector3(0,0,0), "time", 4));
 	}
